@@ -13,7 +13,8 @@
 
 #define EXPORT __attribute__((visibility("default")))
 
-/* ---- heap below 4 GB: size classes of 2^k bytes, each block with an 8-byte header ---- */
+/* ---- heap below 4 GB (below 2 GB: the module also widens its 4-byte slots as signed ints):
+ * size classes of 2^k bytes, each block with an 8-byte header ---- */
 #define ARENA_SIZE (256u << 20)
 #define CLASSES 28
 static pthread_mutex_t heap_lock = PTHREAD_MUTEX_INITIALIZER;
@@ -26,7 +27,7 @@ static void *map_low(size_t size)
     void *p = mmap(NULL, size, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT | MAP_NORESERVE, -1, 0);
 #else
     void *p = mmap((void *)0x40000000, size, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS | MAP_NORESERVE, -1, 0);
-    if (p != MAP_FAILED && (uintptr_t)p + size > 0xFFFFFFFFu) {
+    if (p != MAP_FAILED && (uintptr_t)p + size > 0x80000000u) {
         munmap(p, size);
         p = MAP_FAILED;
     }
