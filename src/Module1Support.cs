@@ -272,7 +272,7 @@ internal partial class Module1
 		}
 		try
 		{
-			return Path.GetFileName(Path.GetFullPath(path)).Length != 0;
+			return Path.GetFullPath(path).Length != 0;
 		}
 		catch (Exception)
 		{
