@@ -166,8 +166,8 @@ namespace ATL
 
 namespace Gdiplus
 {
-	[StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct Image { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] [NativeCppClass] internal struct Bitmap { }
+	[StructLayout(LayoutKind.Sequential, Size = 16)] [NativeCppClass] internal struct Image { }
+	[StructLayout(LayoutKind.Sequential, Size = 16)] [NativeCppClass] internal struct Bitmap { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct Graphics { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct GraphicsPath { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct StringFormat { }

@@ -2,6 +2,7 @@
  * field right after them), so this hands it 32-bit handles for the objects and takes the low 32
  * bits of what it is handed. Debian's libgdiplus does the drawing and encoding. Called members
  * only, with those a caller uses to make the objects. */
+#define _GNU_SOURCE
 #include <dlfcn.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -19,8 +20,10 @@ static pthread_mutex_t table_lock = PTHREAD_MUTEX_INITIALIZER;
 
 static void *real(const char *name)
 {
-    if (!gdiplus && !(gdiplus = dlopen("libgdiplus.so.0", RTLD_NOW | RTLD_LOCAL)))
-        gdiplus = dlopen("libgdiplus.so", RTLD_NOW | RTLD_LOCAL);
+    /* Mono loads this stand-in into the global scope: libgdiplus binds its own calls to its
+     * own functions first (RTLD_DEEPBIND), not to these of the same names. */
+    if (!gdiplus && !(gdiplus = dlopen("libgdiplus.so.0", RTLD_NOW | RTLD_LOCAL | RTLD_DEEPBIND)))
+        gdiplus = dlopen("libgdiplus.so", RTLD_NOW | RTLD_LOCAL | RTLD_DEEPBIND);
     void *f = gdiplus ? dlsym(gdiplus, name) : NULL;
     if (!f) {
         fprintf(stderr, "gdiplus stand-in: libgdiplus has no %s\n", name);
@@ -109,14 +112,16 @@ EXPORT Status GdipCreateBitmapFromScan0(int w, int h, int stride, int format, ui
 {
     REAL(Status, GdipCreateBitmapFromScan0, (int, int, int, int, uint8_t *, void **));
     void *b = NULL;
-    return hand_out(GdipCreateBitmapFromScan0_real(w, h, stride, format, scan0, &b), b, bitmap);
+    Status status = GdipCreateBitmapFromScan0_real(w, h, stride, format, scan0, &b);
+    return hand_out(status, b, bitmap);
 }
 
 EXPORT Status GdipGetImageGraphicsContext(uintptr_t image, uintptr_t *graphics)
 {
     REAL(Status, GdipGetImageGraphicsContext, (void *, void **));
     void *g = NULL;
-    return hand_out(GdipGetImageGraphicsContext_real(from_handle(image), &g), g, graphics);
+    Status status = GdipGetImageGraphicsContext_real(from_handle(image), &g);
+    return hand_out(status, g, graphics);
 }
 
 EXPORT Status GdipDrawImageRect(uintptr_t graphics, uintptr_t image, float x, float y, float w, float h)
@@ -159,7 +164,8 @@ EXPORT Status GdipCreateHBITMAPFromBitmap(uintptr_t bitmap, uintptr_t *hbitmap, 
 {
     REAL(Status, GdipCreateHBITMAPFromBitmap, (void *, void **, uint32_t));
     void *hb = NULL;
-    return hand_out(GdipCreateHBITMAPFromBitmap_real(from_handle(bitmap), &hb, background), hb, hbitmap);
+    Status status = GdipCreateHBITMAPFromBitmap_real(from_handle(bitmap), &hb, background);
+    return hand_out(status, hb, hbitmap);
 }
 
 /* The codec descriptions are passed on in the platform's own layout. */
@@ -179,14 +185,16 @@ EXPORT Status GdipCreateStringFormat(int flags, uint16_t language, uintptr_t *fo
 {
     REAL(Status, GdipCreateStringFormat, (int, uint16_t, void **));
     void *f = NULL;
-    return hand_out(GdipCreateStringFormat_real(flags, language, &f), f, format);
+    Status status = GdipCreateStringFormat_real(flags, language, &f);
+    return hand_out(status, f, format);
 }
 
 EXPORT Status GdipCloneStringFormat(uintptr_t format, uintptr_t *clone)
 {
     REAL(Status, GdipCloneStringFormat, (void *, void **));
     void *f = NULL;
-    return hand_out(GdipCloneStringFormat_real(from_handle(format), &f), f, clone);
+    Status status = GdipCloneStringFormat_real(from_handle(format), &f);
+    return hand_out(status, f, clone);
 }
 
 EXPORT Status GdipDeleteStringFormat(uintptr_t format)

@@ -35,7 +35,7 @@ static void *map_low(size_t size)
     return p == MAP_FAILED ? NULL : p;
 }
 
-EXPORT void *malloc32(size_t size)
+static void *malloc32(size_t size)
 {
     int k = 4;
     while (k < CLASSES && ((size_t)1 << k) < size + 8)
@@ -65,7 +65,7 @@ EXPORT void *malloc32(size_t size)
     return block + 8;
 }
 
-EXPORT void free32(void *p)
+static void free32(void *p)
 {
     if (!p)
         return;
