@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -16,34 +17,25 @@ public unsafe class OAuth2Tests
 		return h;
 	}
 
-	[Fact]
-	public void ShopifyCredentialsCopyOwnTheirStrings()
+	static void CopyOwnsItsStrings(uint size, int strings, string prefix, Action<IntPtr, IntPtr> copyInto, Action<IntPtr> destroyAndFree)
 	{
-		byte* source = MakeCredentials(120, 7, "shop");
-		byte* copy = MakeCredentials(120, 7, null);
-		Module1.CopyShopifyOAuth2((OBShopifyOAuth2*)copy, (OBShopifyOAuth2*)source);
-		Module1.DestroyAndFreeShopifyOAuth2((OBShopifyOAuth2*)source, 1);
+		byte* source = MakeCredentials(size, strings, prefix);
+		byte* copy = MakeCredentials(size, strings, null);
+		copyInto((IntPtr)copy, (IntPtr)source);
+		destroyAndFree((IntPtr)source);
 		Assert.Equal(1, *(copy + 4));
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < strings; i++)
 		{
-			Assert.Equal("shop" + i, Module1.awl((CPString*)(copy + 8 + i * 16)));
+			Assert.Equal(prefix + i, Module1.awl((CPString*)(copy + 8 + i * 16)));
 		}
-		Module1.DestroyAndFreeShopifyOAuth2((OBShopifyOAuth2*)copy, 1);
+		destroyAndFree((IntPtr)copy);
 	}
 
 	[Fact]
-	public void UpsCredentialsCopyOwnTheirStrings()
+	public void CredentialCopiesOwnTheirStrings()
 	{
-		byte* source = MakeCredentials(152, 9, "ups");
-		byte* copy = MakeCredentials(152, 9, null);
-		Module1.CopyUpsOAuth2((OBUpsOAuth2*)copy, (OBUpsOAuth2*)source);
-		Module1.DestroyAndFreeUpsOAuth2((OBUpsOAuth2*)source, 1);
-		Assert.Equal(1, *(copy + 4));
-		for (int i = 0; i < 9; i++)
-		{
-			Assert.Equal("ups" + i, Module1.awl((CPString*)(copy + 8 + i * 16)));
-		}
-		Module1.DestroyAndFreeUpsOAuth2((OBUpsOAuth2*)copy, 1);
+		CopyOwnsItsStrings(120, 7, "shop", (h, from) => Module1.CopyShopifyOAuth2((OBShopifyOAuth2*)h, (OBShopifyOAuth2*)from), h => Module1.DestroyAndFreeShopifyOAuth2((OBShopifyOAuth2*)h, 1));
+		CopyOwnsItsStrings(152, 9, "ups", (h, from) => Module1.CopyUpsOAuth2((OBUpsOAuth2*)h, (OBUpsOAuth2*)from), h => Module1.DestroyAndFreeUpsOAuth2((OBUpsOAuth2*)h, 1));
 	}
 
 	[Fact]
