@@ -77,7 +77,8 @@ static void free32(void *p)
     pthread_mutex_unlock(&heap_lock);
 }
 
-/* The runtime names are mapped onto these by the module's <dllmap> (ucrtbase.dll, VCRUNTIME140.dll). */
+/* The runtime names are mapped onto these by the module's <dllmap> (ucrtbase.dll, VCRUNTIME140.dll).
+ * Every block has room for at least 8 bytes, so a 4-byte object can hold a 64-bit GC handle. */
 EXPORT void *operator_new(uint32_t size) { return malloc32(size ? size : 1); }
 EXPORT void operator_delete(void *p) { free32(p); }
 EXPORT void operator_delete_sized(void *p, uint32_t size) { (void)size; free32(p); }
