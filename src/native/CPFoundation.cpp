@@ -13,36 +13,38 @@ struct CPObject { CPObjectControl* control; uint64_t unused; };
 
 static_assert(sizeof(CPData) == 16 && sizeof(CPString) == 16 && sizeof(CPObject) == 16, "16-byte objects");
 
-static void SetBytes(CPData* d, const void* bytes, uint64_t length)
+// A copy of the bytes with a NUL after them, so that a string's copy is also a C string.
+static char* CopyWithNul(const void* bytes, uint64_t length)
 {
-    uint8_t* copy = new uint8_t[length + 1];
+    char* copy = new char[length + 1];
     if (length)
         memcpy(copy, bytes, length);
     copy[length] = 0;
-    d->bytes = copy;
+    return copy;
+}
+
+static void SetBytes(CPData* d, const void* bytes, uint64_t length)
+{
+    d->bytes = (uint8_t*)CopyWithNul(bytes, length);
     d->length = length;
 }
 
 static void SetChars(CPString* s, const char* chars, uint64_t length)
 {
-    char* copy = new char[length + 1];
-    if (length)
-        memcpy(copy, chars, length);
-    copy[length] = 0;
-    s->chars = copy;
+    s->chars = CopyWithNul(chars, length);
     s->length = length;
 }
 
 EXPORT CPData* CPData_Create(CPData* h) { SetBytes(h, nullptr, 0); return h; }
 EXPORT CPData* CPData_Create_CPData(CPData* h, const CPData* other) { SetBytes(h, other->bytes, other->length); return h; }
-EXPORT void CPData_Destroy(CPData* h) { delete[] h->bytes; h->bytes = nullptr; h->length = 0; }
+EXPORT void CPData_Destroy(CPData* h) { delete[] (char*)h->bytes; h->bytes = nullptr; h->length = 0; }
 EXPORT uint32_t CPData_Length(const CPData* h) { return (uint32_t)h->length; }
 EXPORT void* CPData_Bytes(const CPData* h) { return h->bytes; }
 
 EXPORT CPData* CPData_Assign(CPData* h, const CPData* other)
 {
     if (h != other) {
-        uint8_t* old = h->bytes;
+        char* old = (char*)h->bytes;
         SetBytes(h, other->bytes, other->length);
         delete[] old;
     }
