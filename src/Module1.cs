@@ -3654,9 +3654,8 @@ internal partial class Module1
 						catch (OutOfMemoryException)
 						{
 							// If the larger growth fails, a second attempt adds only room for 4
-							// more entries plus a small margin, so registration can still succeed
-							// when memory is low.
-							IntPtr intPtr5 = new IntPtr(*(int*)__pexit_list_size * 4 + 8);
+							// more entries, so registration can still succeed when memory is low.
+							IntPtr intPtr5 = new IntPtr(*(int*)__pexit_list_size * 4 + 16);
 							IntPtr intPtr6 = new IntPtr(ptr);
 							hglobal = Marshal.ReAllocHGlobal(intPtr6, intPtr5);
 							IntPtr intPtr8 = hglobal;
