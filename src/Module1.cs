@@ -1163,7 +1163,7 @@ internal partial class Module1
 
 	internal unsafe static void AssignChar(sbyte* _Left, sbyte* _Right)
 	{
-		*(sbyte*)_Left = *(sbyte*)_Right;
+		*_Left = *_Right;
 	}
 
 	[SpecialName]
@@ -1472,7 +1472,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(sbyte**)_Ptr = *(sbyte**)r;
+			*_Ptr = *r;
 		}
 	}
 
@@ -1504,7 +1504,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(sbyte**)_Ptr = *(sbyte**)h;
+			*_Ptr = *h;
 		}
 	}
 
@@ -1521,7 +1521,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(sbyte**)_Ptr = *(sbyte**)r;
+			*_Ptr = *r;
 		}
 	}
 
@@ -1594,8 +1594,7 @@ internal partial class Module1
 		// success stays 0.
 		if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)h, 0u, 0u) == 0)
 		{
-			uint lastError = GetLastError();
-			result = HRESULT_FROM_WIN32(lastError);
+			result = HRESULT_FROM_WIN32(GetLastError());
 		}
 		return result;
 	}
@@ -1782,11 +1781,9 @@ internal partial class Module1
 			// constructor on it.
 			if (ptr != null)
 			{
-				OBWDirectoryOpenDialog* result = bli(ptr);
-				return (OBDirectoryOpenDialog*)result;
+				return (OBDirectoryOpenDialog*)bli(ptr);
 			}
-			OBDirectoryOpenDialog* result2 = null;
-			return result2;
+			return null;
 		}
 		catch
 		{
@@ -1987,11 +1984,9 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				OBWFileOpenDialog* result = boi(ptr);
-				return (OBFileOpenDialog*)result;
+				return (OBFileOpenDialog*)boi(ptr);
 			}
-			OBFileOpenDialog* result2 = null;
-			return result2;
+			return null;
 		}
 		catch
 		{
@@ -2012,11 +2007,9 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				OBWFileSaveDialog* result = bpb(ptr);
-				return (OBFileSaveDialog*)result;
+				return (OBFileSaveDialog*)bpb(ptr);
 			}
-			OBFileSaveDialog* result2 = null;
-			return result2;
+			return null;
 		}
 		catch
 		{
@@ -2262,8 +2255,7 @@ internal partial class Module1
 	internal unsafe static Status GetHBitmap(Bitmap* h, Color* colorBackground, HBITMAP__** hbmReturn)
 	{
 		// The background color is passed as its packed ARGB value.
-		uint argb = *(uint*)colorBackground;
-		Status status = GdipCreateHBITMAPFromBitmap(*(GpBitmap**)((byte*)h + 4), hbmReturn, argb);
+		Status status = GdipCreateHBITMAPFromBitmap(*(GpBitmap**)((byte*)h + 4), hbmReturn, *(uint*)colorBackground);
 		if (status != Status.Ok)
 		{
 			*(int*)((byte*)h + 8) = (int)status;
@@ -2317,7 +2309,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static OBShopifyOAuth2* CopyShopifyOAuth2(OBShopifyOAuth2* h, OBShopifyOAuth2* A_0)
 	{
-		*(byte*)((byte*)h + 4) = *(byte*)((byte*)A_0 + 4);
+		*((byte*)h + 4) = *((byte*)A_0 + 4);
 		CPString_Assign((CPString*)((byte*)h + 8), (CPString*)((byte*)A_0 + 8));
 		CPString_Assign((CPString*)((byte*)h + 24), (CPString*)((byte*)A_0 + 24));
 		CPString_Assign((CPString*)((byte*)h + 40), (CPString*)((byte*)A_0 + 40));
@@ -2425,7 +2417,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static OBUpsOAuth2* CopyUpsOAuth2(OBUpsOAuth2* h, OBUpsOAuth2* A_0)
 	{
-		*(byte*)((byte*)h + 4) = *(byte*)((byte*)A_0 + 4);
+		*((byte*)h + 4) = *((byte*)A_0 + 4);
 		CPString_Assign((CPString*)((byte*)h + 8), (CPString*)((byte*)A_0 + 8));
 		CPString_Assign((CPString*)((byte*)h + 24), (CPString*)((byte*)A_0 + 24));
 		CPString_Assign((CPString*)((byte*)h + 40), (CPString*)((byte*)A_0 + 40));
@@ -2920,11 +2912,9 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				PDFWin* result = bsq(ptr);
-				return (ObsoleteBridge.PDFSupport.PDF*)result;
+				return (ObsoleteBridge.PDFSupport.PDF*)bsq(ptr);
 			}
-			ObsoleteBridge.PDFSupport.PDF* result2 = null;
-			return result2;
+			return null;
 		}
 		catch
 		{
@@ -2946,10 +2936,8 @@ internal partial class Module1
 
 	internal unsafe static void SetDashedLine(PDFWin* h, [MarshalAs(UnmanagedType.U1)] bool A_0)
 	{
-		int num = (A_0 ? 1 : 0);
-		XDashStyle xDashStyle = (XDashStyle)num;
-		// The dash style handle lives at offset 20. true maps to enum value 1 and false to 0.
-		SetEnum((ya*)((byte*)h + 20), xDashStyle);
+		// The dash style handle lives at offset 20.
+		SetEnum((ya*)((byte*)h + 20), A_0 ? XDashStyle.Dash : XDashStyle.Solid);
 	}
 
 	internal unsafe static void SaveState(PDFWin* h)
@@ -2973,14 +2961,14 @@ internal partial class Module1
 	internal unsafe static XGraphics GetGraphics(PDFWin* h)
 	{
 		// The graphics handle lives 12 bytes into this object.
-		PDFWin* h2 = (PDFWin*)((byte*)h + 12);
+		yc* graphics = (yc*)((byte*)h + 12);
 		// If no graphics object is attached, a throwaway document and page are created so callers
 		// always get a usable XGraphics. Anything drawn on it is not kept.
-		if (GetXGraphicsConst((yc*)h2) == null)
+		if (GetXGraphicsConst(graphics) == null)
 		{
 			return XGraphics.FromPdfPage(new PdfDocument().AddPage());
 		}
-		return GetXGraphicsConst((yc*)h2);
+		return GetXGraphicsConst(graphics);
 	}
 
 	[SecuritySafeCritical]
@@ -3244,8 +3232,7 @@ internal partial class Module1
 	{
 		// The managed Guid is built from the native layout: a 4-byte field, two 2-byte fields,
 		// then 8 single bytes.
-		Guid result = new Guid(*(uint*)guid, *(ushort*)((byte*)guid + 4), *(ushort*)((byte*)guid + 6), *((byte*)guid + 8), *((byte*)guid + 9), *((byte*)guid + 10), *((byte*)guid + 11), *((byte*)guid + 12), *((byte*)guid + 13), *((byte*)guid + 14), *((byte*)guid + 15));
-		return result;
+		return new Guid(*(uint*)guid, *(ushort*)((byte*)guid + 4), *(ushort*)((byte*)guid + 6), *((byte*)guid + 8), *((byte*)guid + 9), *((byte*)guid + 10), *((byte*)guid + 11), *((byte*)guid + 12), *((byte*)guid + 13), *((byte*)guid + 14), *((byte*)guid + 15));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -3253,7 +3240,7 @@ internal partial class Module1
 	{
 		// Only reason codes above 1 count as allowing managed code, so values 0 and 1 return
 		// false.
-		return ((__scrt_native_dllmain_reason > 1) ? 1 : 0) != 0;
+		return __scrt_native_dllmain_reason > 1;
 	}
 
 	[SecuritySafeCritical]
@@ -3270,7 +3257,7 @@ internal partial class Module1
 	{
 		// Initialization is needed either when one condition holds and auh is not yet set, or when
 		// the other holds, auo is clear and native startup has not begun.
-		return ((bvf() && !auh) || (bvg() && !auo && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized)) ? true : false;
+		return (bvf() && !auh) || (bvg() && !auo && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -3495,7 +3482,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLockInitialized()
 	{
-		return (bwk() != null) ? true : false;
+		return bwk() != null;
 	}
 
 	[DebuggerStepThrough]
@@ -3586,7 +3573,6 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e, void*** __ponexitbegin_e)
 	{
-		bool done = true;
 		int num = -1;
 		void** ptr;
 		void** ptr2;
@@ -3598,7 +3584,7 @@ internal partial class Module1
 		}
 		// Registration needs the shared lock. If the lock was never set up, the call returns -1
 		// and nothing is added to the list.
-		if (TryEnterLock() == done)
+		if (TryEnterLock())
 		{
 			try
 			{
@@ -3613,7 +3599,6 @@ internal partial class Module1
 					if (*__pexit_list_size - 1 < (uint)(num2 >> 2))
 					{
 						uint num3 = *__pexit_list_size * 4;
-						nint hglobal;
 						try
 						{
 							uint num4;
@@ -3627,15 +3612,12 @@ internal partial class Module1
 							{
 								num4 = 2048u;
 							}
-							IntPtr intPtr = new IntPtr((int)(num3 + num4));
-							IntPtr intPtr2 = new IntPtr(ptr);
-							nint source = Marshal.ReAllocHGlobal(intPtr2, intPtr);
-							IntPtr intPtr4 = source;
+							IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr((int)(num3 + num4)));
 							// The end pointer is rebuilt from its saved byte offset because
 							// ReAllocHGlobal can move the block, which would leave the old
 							// pointers dangling.
-							ptr2 = (void**)((byte*)intPtr4.ToPointer() + num2);
-							ptr = (void**)intPtr4.ToPointer();
+							ptr2 = (void**)((byte*)block.ToPointer() + num2);
+							ptr = (void**)block.ToPointer();
 							uint num5 = *__pexit_list_size;
 							uint num6;
 							// The entry count grows by its current value, capped at 512 more
@@ -3655,12 +3637,9 @@ internal partial class Module1
 						{
 							// If the larger growth fails, a second attempt adds only room for 4
 							// more entries, so registration can still succeed when memory is low.
-							IntPtr intPtr5 = new IntPtr(*(int*)__pexit_list_size * 4 + 16);
-							IntPtr intPtr6 = new IntPtr(ptr);
-							hglobal = Marshal.ReAllocHGlobal(intPtr6, intPtr5);
-							IntPtr intPtr8 = hglobal;
-							ptr2 = (void**)((byte*)intPtr8.ToPointer() + ((byte*)ptr2 - (byte*)ptr));
-							ptr = (void**)intPtr8.ToPointer();
+							IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(ptr), new IntPtr(*(int*)__pexit_list_size * 4 + 16));
+							ptr2 = (void**)((byte*)block.ToPointer() + ((byte*)ptr2 - (byte*)ptr));
+							ptr = (void**)block.ToPointer();
 							*(int*)__pexit_list_size = *(int*)__pexit_list_size + 4;
 						}
 					}
@@ -3700,14 +3679,12 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
 			// The initial 128 bytes hold 32 four-byte entries, which matches the starting size of
 			// 32 stored beside them.
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			auy = (void**)EncodePointer(intPtr.ToPointer());
+			auy = (void**)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 			// An empty list has its end equal to its begin; both hold the same encoded value.
 			avc = auy;
 			auz = 32u;
@@ -3720,11 +3697,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (InitializeLock() == flag)
+		if (InitializeLock())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (void**)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_app_domain = (void**)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
@@ -3745,8 +3720,6 @@ internal partial class Module1
 	{
 		// The delegate value is an encoded metadata token, not a callable address, so it is
 		// resolved to a real function pointer through this module's handle.
-		RuntimeMethodHandle runtimeMethodHandle = GetThisModuleHandle().ResolveMethodHandle((int)methodToken);
-		IntPtr functionPointer = runtimeMethodHandle.GetFunctionPointer();
-		return (delegate*<void*>)functionPointer.ToPointer();
+		return (delegate*<void*>)GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer().ToPointer();
 	}
 }
