@@ -1468,11 +1468,11 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal unsafe static void ConstructCharPtr(di* h, sbyte** _Ptr, sbyte** r)
+	internal unsafe static void ConstructCharPtr(di* h, sbyte** _Ptr, sbyte** _Val)
 	{
 		if (_Ptr != null)
 		{
-			*_Ptr = *r;
+			*_Ptr = *_Val;
 		}
 	}
 
@@ -1500,11 +1500,11 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void ConstructCharPtrWith(dv* _Al, sbyte** _Ptr, sbyte** h)
+	internal unsafe static void ConstructCharPtrWith(dv* _Al, sbyte** _Ptr, sbyte** _Val)
 	{
 		if (_Ptr != null)
 		{
-			*_Ptr = *h;
+			*_Ptr = *_Val;
 		}
 	}
 
@@ -1517,11 +1517,11 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void ConstructCharPtrIn(dv* h, sbyte** _Ptr, sbyte** r)
+	internal unsafe static void ConstructCharPtrIn(dv* h, sbyte** _Ptr, sbyte** _Val)
 	{
 		if (_Ptr != null)
 		{
-			*_Ptr = *r;
+			*_Ptr = *_Val;
 		}
 	}
 
@@ -1721,15 +1721,15 @@ internal partial class Module1
 	{
 		// All three fields are read before the source is zeroed, so ownership moves without the
 		// key being closed twice.
-		uint dword = (uint)(*(int*)((byte*)key + 4));
-		CAtlTransactionManager* @default = (CAtlTransactionManager*)(*(int*)((byte*)key + 8));
+		uint samWOW64 = (uint)(*(int*)((byte*)key + 4));
+		CAtlTransactionManager* transactionManager = (CAtlTransactionManager*)(*(int*)((byte*)key + 8));
 		HKEY__* p = (HKEY__*)(*(int*)key);
 		*(int*)key = 0;
 		*(int*)((byte*)key + 4) = 0;
 		*(int*)((byte*)key + 8) = 0;
 		*(HKEY__**)h = p;
-		*(int*)((byte*)h + 4) = (int)dword;
-		*(CAtlTransactionManager**)((byte*)h + 8) = @default;
+		*(int*)((byte*)h + 4) = (int)samWOW64;
+		*(CAtlTransactionManager**)((byte*)h + 8) = transactionManager;
 		return h;
 	}
 
@@ -2072,12 +2072,12 @@ internal partial class Module1
 		return (float*)((byte*)h + 4);
 	}
 
-	internal unsafe static void* DestroyAndFreeImage(OBImage* h, uint A_0)
+	internal unsafe static void* DestroyAndFreeImage(OBImage* h, uint flags)
 	{
 		bhr(h);
 		// Bit 0 of the flag decides whether the memory is freed after destruction. Without it,
 		// only the destructor runs. 32 is the size of this object.
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			delete(h, 32u);
 		}
@@ -2182,14 +2182,14 @@ internal partial class Module1
 
 	internal unsafe static Status DrawImage(Graphics* h, Image* image, float x, float y, float width, float height)
 	{
-		GpImage* image2 = null;
+		GpImage* nativeImage = null;
 		// A null image is passed to GDI+ as null instead of being dereferenced. The native image
 		// handle sits at offset 4.
 		if (image != null)
 		{
-			image2 = *(GpImage**)((byte*)image + 4);
+			nativeImage = *(GpImage**)((byte*)image + 4);
 		}
-		Status status = GdipDrawImageRect(*(GpGraphics**)h, image2, x, y, width, height);
+		Status status = GdipDrawImageRect(*(GpGraphics**)h, nativeImage, x, y, width, height);
 		if (status != Status.Ok)
 		{
 			*(int*)((byte*)h + 4) = (int)status;
@@ -2200,12 +2200,12 @@ internal partial class Module1
 
 	internal unsafe static Status DrawImage(Graphics* h, Image* image, int x, int y, int width, int height)
 	{
-		GpImage* image2 = null;
+		GpImage* nativeImage = null;
 		if (image != null)
 		{
-			image2 = *(GpImage**)((byte*)image + 4);
+			nativeImage = *(GpImage**)((byte*)image + 4);
 		}
-		Status status = GdipDrawImageRectI(*(GpGraphics**)h, image2, x, y, width, height);
+		Status status = GdipDrawImageRectI(*(GpGraphics**)h, nativeImage, x, y, width, height);
 		if (status != Status.Ok)
 		{
 			*(int*)((byte*)h + 4) = (int)status;
@@ -2320,10 +2320,10 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static void* DestroyAndFreeShopifyOAuth2(OBShopifyOAuth2* h, uint A_0)
+	internal unsafe static void* DestroyAndFreeShopifyOAuth2(OBShopifyOAuth2* h, uint flags)
 	{
 		bit(h);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			// 120 bytes covers one flag byte at offset 4 and seven 16-byte strings starting at
 			// offset 8.
@@ -2430,10 +2430,10 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static void* DestroyAndFreeUpsOAuth2(OBUpsOAuth2* h, uint A_0)
+	internal unsafe static void* DestroyAndFreeUpsOAuth2(OBUpsOAuth2* h, uint flags)
 	{
 		bjq(h);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			// 152 bytes covers one flag byte at offset 4 and nine 16-byte strings starting at
 			// offset 8.
@@ -2756,9 +2756,9 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static xa* InitOpenFileDialogHandle(xa* h, xa* r)
+	internal unsafe static xa* InitOpenFileDialogHandle(xa* h, xa* source)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)r);
+		IntPtr intPtr = new IntPtr(*(int*)source);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		// Copying takes a new handle to the same dialog, so each copy frees its own handle
 		// independently.
@@ -2809,9 +2809,9 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static xc* InitSaveFileDialogHandle(xc* h, xc* r)
+	internal unsafe static xc* InitSaveFileDialogHandle(xc* h, xc* source)
 	{
-		IntPtr intPtr = new IntPtr(*(int*)r);
+		IntPtr intPtr = new IntPtr(*(int*)source);
 		GCHandle gCHandle = (GCHandle)intPtr;
 		IntPtr intPtr2 = (IntPtr)GCHandle.Alloc(gCHandle.Target);
 		*(void**)h = intPtr2.ToPointer();
@@ -2886,10 +2886,10 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static void* DestroyAndFreePolygonInfo(PDFPolygonInfo* h, uint A_0)
+	internal unsafe static void* DestroyAndFreePolygonInfo(PDFPolygonInfo* h, uint flags)
 	{
 		bsi(h);
-		if ((A_0 & 1) != 0)
+		if ((flags & 1) != 0)
 		{
 			// 24 is the size of the polygon info object: data at offset 4 and the point count at
 			// offset 20.
@@ -2934,10 +2934,10 @@ internal partial class Module1
 		CPString_Assign((CPString*)((byte*)h + 168), FontName);
 	}
 
-	internal unsafe static void SetDashedLine(PDFWin* h, [MarshalAs(UnmanagedType.U1)] bool A_0)
+	internal unsafe static void SetDashedLine(PDFWin* h, [MarshalAs(UnmanagedType.U1)] bool DashedLine)
 	{
 		// The dash style handle lives at offset 20.
-		SetEnum((ya*)((byte*)h + 20), A_0 ? XDashStyle.Dash : XDashStyle.Solid);
+		SetEnum((ya*)((byte*)h + 20), DashedLine ? XDashStyle.Dash : XDashStyle.Solid);
 	}
 
 	internal unsafe static void SaveState(PDFWin* h)
